@@ -44,6 +44,7 @@ public class TJSDK : TJSingleton<TJSDK>
     void Awake()
     {
         base.Awake();
+        ReadConfig();
         Init();
     }
 
@@ -553,12 +554,21 @@ public class TJSDK : TJSingleton<TJSDK>
     public bool IsBannerReady()
     {
         TJLog("判断 横幅 广告状态");
-
-        // With two or more networks this always returns false, since no banner ready list is
-        // built.
         if (adsList.Count == 1)
         {
             return adsList[0].IsBannerReady();
+        }
+        else if (adsList.Count >= 2)
+        {
+            bannerReadyList.Clear();
+            for (int index = 0; index < adsList.Count; index++)
+            {
+                if (adsList[index].IsBannerReady())
+                {
+                    bannerReadyList.Add(index);
+                }
+            }
+            return bannerReadyList.Count > 0;
         }
         return false;
     }
@@ -713,7 +723,7 @@ public class TJSDK : TJSingleton<TJSDK>
 
     public void RateGame(RateApp.Channel channel)
     {
-        RateApp.RateGame(RateApp.Channel.appstore);
+        RateApp.RateGame(channel);
     }
 
     public void Share(string title, string content, string imagePath, string url , Action<bool> shareCallBack = null, Action closeCallBack = null)
@@ -785,9 +795,56 @@ public class TJSDK : TJSingleton<TJSDK>
 
     public void ShowBanner(Action<bool> act = null, CallBackInfo cb = null)
     {
+        TJLog("展示 横幅");
+
+        if (IsBannerReady())
+        {
+            if (adsList.Count == 1)
+            {
+                curBannerIndex = 0;
+            }
+            else if (BannerRate == -1)
+            {
+                if (turnBannerIndex == -1)
+                {
+                    turnBannerIndex = UnityEngine.Random.Range(0, bannerReadyList.Count);
+                }
+                else
+                {
+                    turnBannerIndex++;
+                    if (turnBannerIndex >= bannerReadyList.Count)
+                    {
+                        turnBannerIndex = 0;
+                    }
+                }
+                curBannerIndex = bannerReadyList[turnBannerIndex];
+            }
+            else
+            {
+                var randomNum = UnityEngine.Random.Range(1, 11);
+                if (((float)randomNum) / 10.0f > BannerRate)
+                {
+                    curBannerIndex = adsList[0].IsBannerReady() ? 0 : 1;
+                }
+                else
+                {
+                    curBannerIndex = adsList[1].IsBannerReady() ? 1 : 0;
+                }
+            }
+            adsList[curBannerIndex].ShowBanner(act);
+        }
+        else
+        {
+            TJLogError("无可用横幅");
+        }
     }
     public void CloseBanner()
     {
+        TJLog("关闭 横幅");
+        if (curBannerIndex >= 0)
+        {
+            adsList[curBannerIndex].CloseBanner();
+        }
     }
 
     public bool IsInsertReady()
