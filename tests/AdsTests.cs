@@ -72,9 +72,12 @@ public class AdsTests : SDKTest
         sdk.ShowBanner();
         sdk.CloseBanner();
         sdk.ShowBanner();
+        TJSDK.BannerRate = 1;
+        sdk.ShowBanner();
         List<string> shown = Shown("showBanner");
         Assert.Equal(shown[0], Shown("closeBanner").Single());
         Assert.NotEqual(shown[0], shown[1]);
+        Assert.Equal("OppoAds", shown[2]);
         AssertCalled("evvitec.ads." + shown[0] + ".showBanner(down, wrap)");
     }
 
