@@ -953,14 +953,13 @@ public class TJSDK : TJSingleton<TJSDK>
 					{
 						if (adsList [0].IsInsertReady ()) 
 						{
+							curInsertIndex = 0;
 							adsList [0].ShowInsert (act);
 						} 
 						else if (adsList [1].IsInsertReady ()) 
 						{
-							// Only adsList[0] receives the caller's callback in this weighted
-							// path; the other network is shown with null, so act is not invoked
-							// for it.
-							adsList [1].ShowInsert (null);
+							curInsertIndex = 1;
+							adsList [1].ShowInsert (act);
 						} 
 						else 
 						{
@@ -973,11 +972,13 @@ public class TJSDK : TJSingleton<TJSDK>
 					{
 						if (adsList [1].IsInsertReady ()) 
 						{
-							adsList [1].ShowInsert (null);
+							curInsertIndex = 1;
+							adsList [1].ShowInsert (act);
 						}
 						else if (adsList [0].IsInsertReady ())
 						{
-							adsList [0].ShowInsert (null);
+							curInsertIndex = 0;
+							adsList [0].ShowInsert (act);
 						}
 						else 
 						{

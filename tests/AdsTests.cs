@@ -111,14 +111,17 @@ public class AdsTests : SDKTest
     [Fact]
     public void WeightedInsertFallsBackToTheReadyNetwork()
     {
+        List<bool> results = new List<bool>();
         Ready("Insert", "GdtAds");
         TJSDK.InsertRate = 1;
         sdk.ShowInsert();
         Ready("Insert", "OppoAds");
-        sdk.ShowInsert();
+        sdk.ShowInsert(results.Add);
+        Send("OnADCallBack", "InsertClose");
         TJSDK.InsertRate = 0;
         sdk.ShowInsert();
         Assert.Equal(new[] { "GdtAds", "OppoAds", "GdtAds" }, Shown("showInsert"));
+        Assert.Equal(new[] { true }, results);
     }
 
     [Fact]
