@@ -24,7 +24,7 @@ public class TJSDK : TJSingleton<TJSDK>
 {
 
     private TJAnalyze analyze;
-    private AnalyzeBase channelAnalyza;
+    private AnalyzeBase channelAnalyze;
     private UMShareAndroid share;
     private PayBase pay;
     private AdLocation adLocation;
@@ -247,15 +247,15 @@ public class TJSDK : TJSingleton<TJSDK>
 
     string GetFieldValue(string valueName)
     {
-        String ss = null;
+        String value = null;
         if (typeof(SDKData).GetField(valueName) != null)
         {
             // Fields are read with GetValue(null), so only static fields on SDKData are supported;
             // a missing field yields null, which the init methods use to mean the service is not
             // configured.
-            ss = typeof(SDKData).GetField(valueName).GetValue(null).ToString();
+            value = typeof(SDKData).GetField(valueName).GetValue(null).ToString();
         }
-        return ss;
+        return value;
     }
 
     bool HasFieldValue(string valueName)
@@ -324,16 +324,16 @@ public class TJSDK : TJSingleton<TJSDK>
         // GdtAds is index 0 and OppoAds index 1, which the weighted ad code relies on.
         adsList.Clear();
         //广点通
-        AdsBase ggt = new GdtAds();
-        string ggtAppId = GetFieldValue("GdtAppId");
-        string ggtBannerId = GetFieldValue("GdtBannerKey");
-        string ggtInsertId = GetFieldValue("GdtInsertKey");
-        string ggtSplashId = GetFieldValue("GdtSplashKey");
-        string ggtNativeId = GetFieldValue("GdtNativeKey");
-        ggt.SetBannerPos(AdsBase.BannerPos.down, AdsBase.BannerWidth.wrap);
-        ggt.Init(new string[] { ggtAppId, ggtBannerId, ggtInsertId, ggtSplashId, ggtNativeId });
+        AdsBase gdt = new GdtAds();
+        string gdtAppId = GetFieldValue("GdtAppId");
+        string gdtBannerId = GetFieldValue("GdtBannerKey");
+        string gdtInsertId = GetFieldValue("GdtInsertKey");
+        string gdtSplashId = GetFieldValue("GdtSplashKey");
+        string gdtNativeId = GetFieldValue("GdtNativeKey");
+        gdt.SetBannerPos(AdsBase.BannerPos.down, AdsBase.BannerWidth.wrap);
+        gdt.Init(new string[] { gdtAppId, gdtBannerId, gdtInsertId, gdtSplashId, gdtNativeId });
         TJLog("广点通 广告初始化完成");
-        adsList.Add(ggt);
+        adsList.Add(gdt);
 
 
         //唤醒
@@ -680,8 +680,8 @@ public class TJSDK : TJSingleton<TJSDK>
         // each time the state reads Open.
         if (TJSDK.Instance.GetAdLocState() == AdLocation.AdLocState.Open)
         {
-            LockAds ll = new LockAds();
-            ll.Init(new string[] { "YOUR_LOCK_AD_KEY" });
+            LockAds lockAds = new LockAds();
+            lockAds.Init(new string[] { "YOUR_LOCK_AD_KEY" });
             TJLog("锁屏 广告初始化完成");
         }
     }
@@ -785,7 +785,7 @@ public class TJSDK : TJSingleton<TJSDK>
 
     public void ShowLeaderboard()
     {
-        TJGameCenter.ShowLeardBoard();
+        TJGameCenter.ShowLeaderboard();
     }
 
 

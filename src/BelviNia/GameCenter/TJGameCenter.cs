@@ -60,7 +60,7 @@ namespace BelviNia.GameCenter
             });
         }
 
-        public static void ShowLeardBoard()
+        public static void ShowLeaderboard()
         {
             Social.ShowLeaderboardUI();
         }
