@@ -822,7 +822,7 @@ public class TJSDK : TJSingleton<TJSDK>
             else
             {
                 var randomNum = UnityEngine.Random.Range(1, 11);
-                if (((float)randomNum) / 10.0f > BannerRate)
+                if (randomNum / 10.0f > BannerRate)
                 {
                     curBannerIndex = adsList[0].IsBannerReady() ? 0 : 1;
                 }
@@ -949,7 +949,7 @@ public class TJSDK : TJSingleton<TJSDK>
 					// that try adsList[1] first, and each side falls back to the other network
 					// before showing the prompt scene.
 					var randomNum = UnityEngine.Random.Range (1, 11);
-					if (((float)randomNum) / 10.0f > InsertRate) 
+					if (randomNum / 10.0f > InsertRate) 
 					{
 						if (adsList [0].IsInsertReady ()) 
 						{
@@ -1044,7 +1044,7 @@ public class TJSDK : TJSingleton<TJSDK>
                 else if (adsList.Count >= 2)
                 {
                     var randomNum = UnityEngine.Random.Range(1, 11);
-                    if (((float)randomNum) / 10.0f > InsertRate)
+                    if (randomNum / 10.0f > InsertRate)
                     {
                         if (adsList[0].IsInsertReady())
                         {
@@ -1199,9 +1199,9 @@ public class TJSDK : TJSingleton<TJSDK>
                     // Draws 1..10 and divides by 10, giving 0.1..1.0 in steps of 0.1, so with
                     // SplashRate 0.3 the draws 1, 2 and 3 (30%) take the else branch and
                     // adsList[1] is chosen, the other 70% go to adsList[0].
-                    if (((float)randomNum) / 10.0f > SplashRate)
+                    if (randomNum / 10.0f > SplashRate)
                     {
-                         Debug.Log("播gdt广告"+((float)randomNum) / 10.0f+"    "+SplashRate);
+                         Debug.Log("播gdt广告"+randomNum / 10.0f+"    "+SplashRate);
                         if (adsList[0].IsIncentReady())
                         {
                             turnIncentIndex = 0;
@@ -1216,7 +1216,7 @@ public class TJSDK : TJSingleton<TJSDK>
                     }
                     else
                     {
-                        Debug.Log("播渠道广告" + ((float)randomNum) / 10.0f + "    " + SplashRate);
+                        Debug.Log("播渠道广告" + randomNum / 10.0f + "    " + SplashRate);
                         if (adsList[1].IsIncentReady())
                         {
                             turnIncentIndex = 1;
