@@ -295,7 +295,6 @@ public class TJSDK : TJSingleton<TJSDK>
     {
         string umengAppKey = GetFieldValue("UMENG_APPKEY");
         string wxAppKey = GetFieldValue("WeixinKey");
-        wxAppKey = GetFieldValue("WeixinKey");
         string wxAppSecret = GetFieldValue("WeixinSecret");
         string qqAppKey = GetFieldValue("QqKey");
         string qqAppSecret = GetFieldValue("QqSecret");
